@@ -1,0 +1,52 @@
+using System;
+
+using Autodesk.Revit.DB;
+
+using Autodesk.Revit.UI.Selection;
+
+namespace EmbeddedAssemblies
+{
+
+    internal class CategorySelectionFilter: ISelectionFilter
+
+    {
+
+        public CategorySelectionFilter()
+
+        {
+
+
+
+        }
+
+
+
+        bool ISelectionFilter.AllowElement(Element element)
+
+        {
+
+            if (element.Category != null && element.Category.Id.IntegerValue.Equals(-2000160))
+
+            {
+
+                return true;
+
+            }
+
+            return false;
+
+        }
+
+
+
+        bool ISelectionFilter.AllowReference(Reference reference, XYZ position)
+
+        {
+
+            return false;
+
+        }
+
+    }
+
+}
