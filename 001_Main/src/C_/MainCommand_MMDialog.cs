@@ -13,10 +13,8 @@ using System;
 
 using WinForms = System.Windows.Forms;
 
-using ModelMedic.Classes;
 using Autodesk.Revit.DB.Architecture;
 
-using ModelMedic.WindowsForms;
 
 #endregion
 

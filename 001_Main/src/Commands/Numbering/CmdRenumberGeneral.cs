@@ -7,7 +7,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using TALNELIA.Classes.Parameters;
 using TALNELIA.Classes.Categories;
 using TALNELIA.WindowsForms;
 using TALNELIA.Classes.BaseClasses;

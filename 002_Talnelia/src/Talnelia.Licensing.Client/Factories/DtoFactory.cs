@@ -1,5 +1,5 @@
 using Talnelia.Licensing.DTO;
-using Microsoft.Practices.Unity;
+using Unity;
 namespace Talnelia.Licensing.Factories {
     public class DtoFactory : IDtoFactory {
         /// <summary>

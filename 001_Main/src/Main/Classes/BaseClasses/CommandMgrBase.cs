@@ -10,9 +10,7 @@ using TALNELIA.WindowsForms;
 using Talnelia.Licensing.Classes;
 
 using WinForms = System.Windows.Forms;
-using MedicForms = ModelMedic.WindowsForms;
 
-using static TALNELIA.Autodesk.ExternalApplications.MyPanel;
 #endregion
 
 namespace TALNELIA.Classes.BaseClasses
@@ -46,7 +44,7 @@ namespace TALNELIA.Classes.BaseClasses
                         {
                             APIVersion = "v8",
                             APIAddress = "http://api.keyservice.example/api/",
-                            Key = TALNELIA.Autodesk.ExternalApplications.App.RegistrationLicenseKey
+                            Key = TALNELIA.ExternalApplication.ExternalApplication.RegistrationLicenseKey
                         });
 
 
@@ -69,6 +67,11 @@ namespace TALNELIA.Classes.BaseClasses
             {
                 CurrentLicenseStatus = await License.SetLicenseStatusAsync(true, true);
             }
+        }
+
+        protected static void ReportLicenseStatus(ref string message)
+        {
+            message = "TALNELIA Tools license status: " + CurrentLicenseStatus;
         }
         #endregion
     }

@@ -11,9 +11,7 @@ using TALNELIA;
 using TALNELIA.WindowsForms;
 
 using WinForms = System.Windows.Forms;
-using MedicForms = ModelMedic.WindowsForms;
 
-using static TALNELIA.Autodesk.ExternalApplications.MyPanel;
 #endregion
 
 namespace TALNELIA.Classes.BaseClasses

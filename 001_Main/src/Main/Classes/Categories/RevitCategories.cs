@@ -13,9 +13,7 @@ using TALNELIA;
 using TALNELIA.WindowsForms;
 
 using WinForms = System.Windows.Forms;
-using MedicForms = ModelMedic.WindowsForms;
 
-using static TALNELIA.Autodesk.ExternalApplications.MyPanel;
 
 #endregion
 

@@ -13,8 +13,6 @@ using System.Windows.Forms;
 using TALNELIA;
 using TALNELIA.WindowsForms;
 using WinForms = System.Windows.Forms;
-using MedicForms = ModelMedic.WindowsForms;
-using static TALNELIA.Autodesk.ExternalApplications.MyPanel;
 using TALNELIA.Classes.Categories;
 #endregion
 

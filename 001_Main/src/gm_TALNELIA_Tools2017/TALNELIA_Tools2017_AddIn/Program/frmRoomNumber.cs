@@ -1,4 +1,3 @@
-using TALNELIALicensing;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.UI;
 using EmbeddedAssemblies;

@@ -7,8 +7,6 @@ using System.Threading.Tasks;
 using Talnelia.Licensing.DTO;
 using Modules.Exceptions.V3;
 
-using Modules.Shared.String;
-using Microsoft.Practices.Unity;
 
 #endregion Namespaces
 

@@ -2,7 +2,7 @@ using Talnelia.Licensing.Classes;
 using Talnelia.Licensing.DTO;
 using Talnelia.Licensing.Factories;
 using Talnelia.Licensing.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.IO;
 using System.Linq;
@@ -462,7 +462,7 @@ namespace Talnelia.Licensing
         {
             try
             {
-                DirectoryInfo pathLocalMachine = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Asti");
+                DirectoryInfo pathLocalMachine = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Talnelia"));
 
                 foreach (var productFolder in pathLocalMachine.GetDirectories().ToList())
                 {

@@ -7,7 +7,7 @@ namespace TALNELIA.WindowsForms
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    public class frmNoElementsInView : Form
+    public class frmFinishDialog : Form
     {
         private static CurrentCommand callingCommand;
         private static Transaction transaction;
@@ -16,7 +16,7 @@ namespace TALNELIA.WindowsForms
         private Button btnCancel;
         private ToolTip toolTip;
 
-        public frmNoElementsInView()
+        public frmFinishDialog()
         {
             this.InitTransaction();
             this.InitializeComponent();
