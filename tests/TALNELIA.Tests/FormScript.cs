@@ -6,13 +6,16 @@ using System.Windows.Forms;
 namespace TALNELIA.Tests
 {
     /// <summary>
-    /// Plays the user at the dialogs: each step acts on the next form that opens (a timer ticks inside the modal loops).
+    /// Plays the user at the dialogs: each step acts on the form on top, once another form has come on top (a timer ticks inside the modal loops;
+    /// the step runs after the tick, so that a dialog it opens has a loop of its own).
     /// </summary>
     internal sealed class FormScript : IDisposable
     {
         private readonly Queue<Action<Form>> _steps;
         private readonly Timer _timer = new Timer { Interval = 100 };
+        private readonly List<Form> _seen = new List<Form>();
         private Form _last;
+        private int _unexpected;
 
         public FormScript(params Action<Form>[] steps)
         {
@@ -21,15 +24,19 @@ namespace TALNELIA.Tests
             _timer.Start();
         }
 
-        public int StepsLeft { get { return _steps.Count; } }
+        /// <summary>Steps not played, less the forms that came with no step left (those are closed).</summary>
+        public int StepsLeft { get { return _steps.Count - _unexpected; } }
 
         private void Tick(object sender, EventArgs e)
         {
-            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-            if (form == null || form == _last || _steps.Count == 0)
+            _seen.AddRange(Application.OpenForms.Cast<Form>().Where(f => f.Visible && !_seen.Contains(f)));
+            Form form = _seen.LastOrDefault(f => f.Visible && !f.IsDisposed);
+            if (form == null || form == _last)
                 return;
             _last = form;
-            _steps.Dequeue()(form);
+            if (_steps.Count == 0)
+                _unexpected++;
+            form.BeginInvoke(_steps.Count > 0 ? _steps.Dequeue() : f => f.Close(), form);
         }
 
         public static T Find<T>(Form form, string name) where T : Control

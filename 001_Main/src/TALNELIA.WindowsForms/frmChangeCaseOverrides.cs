@@ -68,7 +68,7 @@ namespace TALNELIA.WindowsForms
         }
         if (rkey.GetValue(TALNELIA_Command_ChangeTextCase.RegUnitsKeyInitializeLists) != null)
         {
-          if (rkey.GetValue(TALNELIA_Command_ChangeTextCase.RegUnitsKeyInitializeLists).ToString() == "1")
+          if (rkey.GetValue(TALNELIA_Command_ChangeTextCase.RegUnitsKeyInitializeLists).ToString() == "True")
             chkInitializeAlwaysLists.Checked = true;
           else
             chkInitializeAlwaysLists.Checked = false;

@@ -447,7 +447,7 @@ namespace TALNELIA.ExternalCommand.General
             Suffix = frmGeneralNumber.Suffix;
             ByInstance = frmGeneralNumber.ByInstance;
             ByType = frmGeneralNumber.ByType;
-            RenumberUnusedTypes = frmGeneralNumber.RenumberUnusedTypes;
+            RenumberUnusedTypes = frmGeneralNumber.RenumberDuplicates;
             RevitCategories.SelectCategory = frmGeneralNumber.CurrentCategoryEnum;
             CurrentCategory = RevitCategories.ReturnCategory();
             _wasPickedList.Clear();
@@ -465,6 +465,8 @@ namespace TALNELIA.ExternalCommand.General
             if (doc.IsModifiable == false && doc.IsReadOnly == false)
             {
                 StartTransaction(commandData, "Renumber General");
+                if (ByType && RenumberUnusedTypes)
+                    SetUnusedElements(commandData, doc);
             }
             else
             {

@@ -177,8 +177,8 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             try
             {
                 string xmlFilePath =
-                    Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Constants.RevitVersionPath(Constants.RevitVersionCheck()) +
-                   OverrideDirectory + "/TALNELIA.xml";
+                    Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" +
+                   OverrideDirectory + "\\changeCaseOverrides.xml";
 
 
                 if (File.Exists(xmlFilePath))
@@ -188,16 +188,16 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
                         XmlDocument doc = new XmlDocument();
                         doc.XmlResolver = null;
 
-                        doc.Load(xmlFilePath);
+                        doc.LoadXml(File.ReadAllText(xmlFilePath));
 
-                        foreach (XmlNode node in doc.SelectNodes("TALNELIA/wordsAlwaysUpper/word"))
+                        foreach (XmlNode node in doc.SelectNodes("Overrides/AlwaysUpper/Word"))
                             _wordsAlwaysUpper.Add(node.InnerText);
 
-                        foreach (XmlNode node in doc.SelectNodes("TALNELIA/wordsAlwaysCapitalized/word"))
+                        foreach (XmlNode node in doc.SelectNodes("Overrides/AlwaysCapitalized/Word"))
                             _wordsAlwaysCapitalized.Add(node.InnerText);
 
 
-                        foreach (XmlNode node in doc.SelectNodes("TALNELIA/wordsAlwaysLower/word"))
+                        foreach (XmlNode node in doc.SelectNodes("Overrides/AlwaysLower/Word"))
                             _wordsAlwaysLower.Add(node.InnerText);
 
                     }

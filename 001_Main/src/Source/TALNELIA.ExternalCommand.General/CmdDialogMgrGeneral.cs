@@ -57,7 +57,7 @@ namespace TALNELIA.ExternalCommand.General
             #endregion
             #region Check if view is 3D
 
-            if (viewType.ToString() != "3DView" || ActiveView.GenLevel == null)
+            if (viewType.ToString() == "ThreeD" || ActiveView.GenLevel == null)
             {
                 MessageDialogs.PromptForNewText(ref message);
                 return Result.Cancelled;

@@ -182,7 +182,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             {
                 var rgx = "(^|\\s)" + rgxItem + "($|\\s)";
                 var lcrgx = rgxItem.ToLower();
-                newText = Regex.Replace(newText, rgx, lcrgx, RegexOptions.IgnoreCase);
+                newText = Regex.Replace(newText, rgx, "$1" + lcrgx + "$2", RegexOptions.IgnoreCase);
             }
             return newText;
         }
@@ -194,7 +194,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             {
                 var rgx = "(^|\\s)" + item + "($|\\s)";
                 var replacementText = item.ToUpper();
-                newText = Regex.Replace(newText, rgx, replacementText, RegexOptions.IgnoreCase);
+                newText = Regex.Replace(newText, rgx, "$1" + replacementText + "$2", RegexOptions.IgnoreCase);
             }
             return newText;
         }
@@ -238,7 +238,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
                 var s2 = new Regex(rgxItem, RegexOptions.ExplicitCapture);
                 var replacementText = s2.Replace(rgxItem, m2 => m2.Value.ToUpper());
                 var rgx = "(^|\\s)" + rgxItem + "($|\\s)";
-                newText = Regex.Replace(newText, rgx, replacementText, RegexOptions.IgnoreCase);
+                newText = Regex.Replace(newText, rgx, "$1" + replacementText + "$2", RegexOptions.IgnoreCase);
             }
             return newText;
         }
