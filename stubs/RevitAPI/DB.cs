@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB
 {
     public enum BuiltInCategory
     {
-        INVALID = -1,
         OST_Windows = -2000014,
         OST_Walls = -2000011,
         OST_Doors = -2000023,
@@ -33,7 +32,7 @@ namespace Autodesk.Revit.DB
         WINDOW_TYPE_ID = -1002500
     }
 
-    public enum ViewType { FloorPlan, CeilingPlan, Elevation, ThreeD, Section, DraftingView, Legend }
+    public enum ViewType { FloorPlan, CeilingPlan, Elevation, ThreeD, Section }
 
     public enum TransactionStatus { Uninitialized, Started, Committed, RolledBack }
 

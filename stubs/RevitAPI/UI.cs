@@ -123,14 +123,14 @@ namespace Autodesk.Revit.UI
         public string ClassName { get; }
     }
 
-    public enum TaskDialogIcon { TaskDialogIconNone, TaskDialogIconWarning, TaskDialogIconError, TaskDialogIconInformation }
+    public enum TaskDialogIcon { TaskDialogIconNone, TaskDialogIconWarning }
 
     [Flags]
-    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, Cancel = 8, Close = 32 }
 
-    public enum TaskDialogCommandLinkId { CommandLink1 = 1001, CommandLink2, CommandLink3, CommandLink4 }
+    public enum TaskDialogCommandLinkId { CommandLink1 = 1001 }
 
-    public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Retry = 4, Yes = 6, No = 7, Close = 8, CommandLink1 = 1001 }
+    public enum TaskDialogResult { Cancel = 2, Close = 8, CommandLink1 = 1001 }
 
     public class TaskDialog
     {
