@@ -27,7 +27,6 @@ namespace Revit
             foreach (XElement x in xml.Root.Elements())
                 Connect(x, Document.GetElement(Id(x, "id")));
             Document.ActiveView = (View)Document.GetElement(Id(xml.Root, "activeView"));
-            Document.IsReadOnly = (string)xml.Root.Attribute("readOnly") == "true";
             Document.Loaded = true;
         }
 

@@ -236,7 +236,7 @@ namespace Autodesk.Revit.DB
         internal Document() { }
 
         public View ActiveView { get; internal set; }
-        public bool IsReadOnly { get; internal set; }
+        public bool IsReadOnly { get; }
         public bool IsModifiable { get { return OpenTransaction != null; } }
         internal Transaction OpenTransaction { get; set; }
         internal bool Loaded { get; set; }
