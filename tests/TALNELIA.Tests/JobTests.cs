@@ -107,10 +107,11 @@ namespace TALNELIA.Tests
             return Then(Fill("mskdTxtBxPrefix", prefix, "mskdTxtBxStartFrom", start, "mskdTxtBxSuffix", ""), Check("ckBoxSkip13", skip13), Click("btnOK"));
         }
 
-        private static Action<Form> Renumber(string category, bool byType, bool unusedTypes = false)
+        // The "Renumber Duplicates" box is hidden and checked, as a user always has it; the form saves it in the registry.
+        private static Action<Form> Renumber(string category, bool byType)
         {
             return Then(form => { var box = Find<ComboBox>(form, "cbxCategories"); box.SelectedIndex = box.Items.IndexOf(category); },
-                Check("cbByInstance", !byType), Check("cbByType", byType), Check("chkBxRenumberDuplicates", unusedTypes),
+                Check("cbByInstance", !byType), Check("cbByType", byType), Check("chkBxRenumberDuplicates"),
                 Fill("mskdTxtBxPrefix", "W", "mskdTxtBxStartFrom", "1", "mskdTxtBxSuffix", ""), Click("btnCancel"));
         }
 
@@ -164,7 +165,7 @@ namespace TALNELIA.Tests
             Run("Number Rooms", "10\n11\n\n", NumberRooms("L1-", "1", false), Click("btnCancel"), Click("btnCancel"));
             Assert.Equal(new[] { "101", "102" }, new[] { 10, 11 }.Select(id => Element<Room>(id).Number));
 
-            Run("Renumber", "33\n34\n35\n\n", Renumber("Windows", true, unusedTypes: true), Click("btnAssign"), Click("btnOK"));
+            Run("Renumber", "33\n34\n35\n\n", Renumber("Windows", true), Click("btnAssign"), Click("btnOK"));
             Assert.Equal(new[] { "W1", "W2", "32" }, new[] { 30, 31, 32 }.Select(id => Mark(id, BuiltInParameter.WINDOW_TYPE_ID)));
             Assert.Equal(new[] { "", "", "" }, new[] { 33, 34, 35 }.Select(id => Mark(id)));
         }
