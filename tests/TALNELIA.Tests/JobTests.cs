@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Microsoft.Win32;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;
@@ -40,6 +41,7 @@ namespace TALNELIA.Tests
         public void Dispose()
         {
             CommandMgrBase.CurrentLicenseStatus = LicenseCoreBase.LicenseStatus.NotSet;
+            ChangeTextCase.AlphaNumericToLower = false;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _previousAppData);
             Console.SetOut(_out);
             foreach (string entry in Directory.GetFileSystemEntries(Path.GetTempPath(), Path.GetFileName(_appData) + "*"))
@@ -67,6 +69,13 @@ namespace TALNELIA.Tests
                 Assert.Equal(0, user.StepsLeft);
                 return result;
             }
+        }
+
+        // A saved setting of the wrong type: the dialog skips the saved settings and still opens.
+        private static void SaveWrongType(string key, string name)
+        {
+            using (RegistryKey saved = Registry.CurrentUser.CreateSubKey(key))
+                saved.SetValue(name, "left");
         }
 
         private T Element<T>(int id) where T : Element
@@ -127,6 +136,7 @@ namespace TALNELIA.Tests
         [Fact]
         public void NumberDoors_SetsThePickedDoorsMarks_AndRefusesOtherCategories()
         {
+            SaveWrongType("Software\\TALNELIA\\DoorNumber", "X");
             Assert.Equal(Result.Succeeded, Run("Number Doors", "21\n33\n22\n\n",
                 Then(Fill("mskdTxtBxPrefix", "D-", "mskdTxtBxStartFrom", "1", "mskdTxtBxSuffix", "A"), Click("cmdOK")), Click("btnAssign"), Click("cmdCancel")));
 
@@ -145,6 +155,7 @@ namespace TALNELIA.Tests
         [Fact]
         public void ChangeCase_SentenceCaseOfAPickedNote_KeepsTheAlwaysUpperWordsSavedInTheOverridesEditor()
         {
+            SaveWrongType("Software\\TALNELIA\\RevitTools\\3.0.0\\ChangeCase", "Left");
             Assert.Equal(Result.Succeeded, Run("Change Case", "",
                 Then(Check("chkEnableOverrides"), Click("button1")),
                 Then(Fill("alwaysAddUpperTxtBox", "nasa"), Click("addAlwaysUpper"), Fill("alwaysAddUpperTxtBox", "nasa"), Click("addAlwaysUpper")),
@@ -157,6 +168,13 @@ namespace TALNELIA.Tests
 
             Assert.Equal(new[] { "nasa" }, CmdTextDialogMgr.WordsAlwaysUpper);
             Assert.Equal("The NASA plan. See the detail", Element<TextNote>(40).Text);
+
+            // A word removed and saved no longer applies in the same session.
+            Assert.Equal(Result.Succeeded, Run("Change Case", "40\n",
+                Then(Check("chkEnableOverrides"), Click("button1")),
+                Then(form => Find<ListBox>(form, "alwaysUpperHomeList").SelectedIndex = 0, Click("remAlwaysUpper"), Click("saveChanges")),
+                Then(Check("SentenceCase"), Click("btnCancel")), Click("btnHelp")));
+            Assert.Equal("The nasa plan. See the detail", Element<TextNote>(40).Text);
         }
 
         [Fact]
@@ -202,6 +220,8 @@ namespace TALNELIA.Tests
         {
             CmdTextDialogMgr.WordsAlwaysUpper = new List<string> { "nasa" };
             CmdTextDialogMgr.WordsAlwaysLower = new List<string> { "the" };
+            CmdTextDialogMgr.WordsAlwaysCapitalized = new List<string> { "detail" };
+            _model = LoadModel(root => root.Elements("TextNote").Last().SetAttributeValue("text", "Fire Exit B2 Only"));
             frmChangeCase.EnableOverrides = true;
             Func<bool, bool, bool, bool, int, string> change = (upper, lower, title, sentence, note) =>
             {
@@ -215,10 +235,12 @@ namespace TALNELIA.Tests
                 return Element<TextNote>(note).Text;
             };
 
-            Assert.Equal("The NASA plan. See the detail", change(false, false, false, true, 40));
+            Assert.Equal("The NASA plan. See the Detail", change(false, false, false, true, 40));
             Assert.Equal("the NASA PLAN. SEE the DETAIL", change(true, false, false, false, 40));
             Assert.Equal("The Nasa Plan. See The Detail", change(false, false, true, false, 40));
-            Assert.Equal("fire exit only", change(false, true, false, false, 41));
+            Assert.Equal("fire exit b2 only", change(false, true, false, false, 41));
+            ChangeTextCase.AlphaNumericToLower = true;
+            Assert.Equal("FIRE EXIT b2 ONLY", change(true, false, false, false, 41));
         }
     }
 }

@@ -44,7 +44,7 @@ namespace TALNELIA.ExternalCommand
             var cmdMM = new ModelMedic.ExternalCommand.CmdMMDialogMgr();
             var result = cmdMM.Execute(commandData, ref message, elements);
 
-            return Result.Succeeded;
+            return result;
         }
     }
 }

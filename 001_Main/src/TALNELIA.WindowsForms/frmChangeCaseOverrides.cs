@@ -39,9 +39,10 @@ namespace TALNELIA.WindowsForms
     private void frmChangeCaseOverrides_Load(object sender, EventArgs e)
     {
       // Restore the window's last location and current tab from registry 
+      RegistryKey rkey = null;
       try
       {
-        RegistryKey rkey = Registry.CurrentUser.OpenSubKey(TALNELIA_Command_ChangeTextCase.RegKeyPath, true);
+        rkey = Registry.CurrentUser.OpenSubKey(TALNELIA_Command_ChangeTextCase.RegKeyPath, true);
         if (rkey == null)
           rkey = Registry.CurrentUser.CreateSubKey(TALNELIA_Command_ChangeTextCase.RegKeyPath);
 
@@ -73,12 +74,15 @@ namespace TALNELIA.WindowsForms
           else
             chkInitializeAlwaysLists.Checked = false;
         }
-
-        rkey.Close();
       }
       catch (Exception ex)
       {
         String tst = ex.Message;
+      }
+      finally
+      {
+        if (rkey != null)
+          rkey.Close();
       }
     }
 
@@ -111,9 +115,9 @@ namespace TALNELIA.WindowsForms
 
     private void frmChangeCaseOverrides_Activated(object sender, EventArgs e)
     {
-      remAlwaysLower.Enabled = false;
-      remAlwaysCap.Enabled = false;
-      remAlwaysUpper.Enabled = false;
+      remAlwaysLower.Enabled = alwaysLowerHomeList.SelectedItems.Count > 0;
+      remAlwaysCap.Enabled = alwaysCapHomeList.SelectedItems.Count > 0;
+      remAlwaysUpper.Enabled = alwaysUpperHomeList.SelectedItems.Count > 0;
     }
 
     private void addAlwaysUpper_Click(object sender, EventArgs e)
@@ -274,6 +278,8 @@ namespace TALNELIA.WindowsForms
         CmdTextDialogMgr.WordsAlwaysUpper = currentOverride.OverrideList;
         _overrides.Add(currentOverride);
       }
+      else
+        CmdTextDialogMgr.WordsAlwaysUpper = new List<string>();
 
       if (alwaysCapHomeList.Items.Count > 0)
       {
@@ -283,6 +289,8 @@ namespace TALNELIA.WindowsForms
         CmdTextDialogMgr.WordsAlwaysCapitalized = currentOverride.OverrideList;
         _overrides.Add(currentOverride);
       }
+      else
+        CmdTextDialogMgr.WordsAlwaysCapitalized = new List<string>();
 
       if (alwaysLowerHomeList.Items.Count > 0)
       {
@@ -292,6 +300,8 @@ namespace TALNELIA.WindowsForms
         CmdTextDialogMgr.WordsAlwaysLower = currentOverride.OverrideList;
         _overrides.Add(currentOverride);
       }
+      else
+        CmdTextDialogMgr.WordsAlwaysLower = new List<string>();
 
       // create the directory if it does not exist
       string directoryPath =  System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) 

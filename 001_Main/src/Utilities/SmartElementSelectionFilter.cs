@@ -12,7 +12,7 @@ namespace EmbeddedAssemblies
         #region ISelectionFilter
         bool ISelectionFilter.AllowElement(Element element)
         {
-            var category = element.Category.Id.IntegerValue;
+            var category = element.Category?.Id.IntegerValue;
 
             if (category.Equals((int)RevitCategories.ReturnCategory()))
                 return true;
@@ -35,7 +35,7 @@ namespace EmbeddedAssemblies
         #region ISelectionFilter
         bool ISelectionFilter.AllowElement(Element element)
         {
-            var category = element.Category.Id.IntegerValue;
+            var category = element.Category?.Id.IntegerValue;
 
             if (category.Equals((int)BuiltInCategory.OST_Doors))
                 return true;

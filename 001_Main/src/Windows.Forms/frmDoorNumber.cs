@@ -247,7 +247,7 @@ namespace TALNELIA.WindowsForms
         else
         {
           if (frmDoorNumber.Hyphen & frmDoorNumber.AlphaToLower)
-            frmDoorNumber.sampleNumberAssignToRooms = frmDoorNumber.PrefixAssignToRooms + "A-0001";
+            frmDoorNumber.sampleNumberAssignToRooms = frmDoorNumber.PrefixAssignToRooms + "a-0001";
           if (!frmDoorNumber.Hyphen & frmDoorNumber.AlphaToLower)
             frmDoorNumber.sampleNumberAssignToRooms = frmDoorNumber.PrefixAssignToRooms + "a0001";
           if (frmDoorNumber.Hyphen & !frmDoorNumber.AlphaToLower)
@@ -324,9 +324,10 @@ namespace TALNELIA.WindowsForms
     {
       this.mskdTxtBxStartFrom.ValidatingType = typeof(int);
       this.mskdTxtBxStartFrom.TypeValidationCompleted += new System.Windows.Forms.TypeValidationEventHandler(this.mskdTxtBxStartFrom_TypeValidationCompleted);
+      RegistryKey userRoot = null;
       try
       {
-        RegistryKey userRoot = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringPool.GetString(12781), true);
+        userRoot = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringPool.GetString(12781), true);
         if (userRoot == null) { //if the registry key doesn't exist....
           userRoot = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(StringPool.GetString(12781));//create the key
         }
@@ -403,9 +404,9 @@ namespace TALNELIA.WindowsForms
           if (userRoot.GetValue(StringPool.GetString(2784)).ToString() == StringPool.GetString(2725)) chkBxToolTip.Checked = true;
           else chkBxToolTip.Checked = false;
         }
-        userRoot.Close();
       }
-      catch (Exception exception) { string exceptionError = exception.InnerException.Message; }
+      catch (Exception exception) { string exceptionError = (exception.InnerException ?? exception).Message; }
+      finally { if (userRoot != null) userRoot.Close(); }
       frmDoorNumber.AlphaSubMask = rdBtnAlpha.Checked;
       frmDoorNumber.NumericSubMask = rdBtnNumeric.Checked;
       lblSampleNumber.Text = frmDoorNumber.SampleNumberAssignToRooms;
@@ -490,7 +491,7 @@ namespace TALNELIA.WindowsForms
     private void rdBtnNumeric_CheckedChanged(object sender, System.EventArgs e)
     {
       frmDoorNumber.NumericSubMask = this.rdBtnNumeric.Checked;
-      frmDoorNumber.AlphaSubMask = this.rdBtnNumeric.Checked;
+      frmDoorNumber.AlphaSubMask = this.rdBtnAlpha.Checked;
       this.lblSampleNumber.Text = frmDoorNumber.SampleNumberAssignToRooms;
     }
 
@@ -635,7 +636,7 @@ namespace TALNELIA.WindowsForms
         this.chkBxAlphaToLower.Enabled = false;
       }
       frmDoorNumber.NumericSubMask = this.rdBtnNumeric.Checked;
-      frmDoorNumber.AlphaSubMask = this.rdBtnNumeric.Checked;
+      frmDoorNumber.AlphaSubMask = this.rdBtnAlpha.Checked;
       frmDoorNumber.AlphaToLower = this.chkBxAlphaToLower.Checked;
       frmDoorNumber.Hyphen = this.chkBxHyphen.Checked;
       this.lblSampleNumber.Text = frmDoorNumber.SampleNumberAssignToRooms;//update the sample number
@@ -690,7 +691,7 @@ namespace TALNELIA.WindowsForms
         userRoot.SetValue(StringPool.GetString(2784), this.chkBxToolTip.Checked.ToString());
         userRoot.Close();
       }
-      catch (Exception exception) { string exceptionError = exception.InnerException.Message; }
+      catch (Exception exception) { string exceptionError = (exception.InnerException ?? exception).Message; }
       this.Close();
     }
 
@@ -732,7 +733,7 @@ namespace TALNELIA.WindowsForms
         userRoot.SetValue(StringPool.GetString(2784), this.chkBxToolTip.Checked.ToString());
         userRoot.Close();
       }
-      catch (Exception exception) { string exceptionError = exception.InnerException.Message; }
+      catch (Exception exception) { string exceptionError = (exception.InnerException ?? exception).Message; }
       this.Close();
     }
 

@@ -165,7 +165,7 @@ namespace TALNELIA.ExternalCommand.Rooms
                     {
                         if (room.Location != null)
                         {
-                            if (room.Category.Name.Equals("Rooms")) RoomCount++;
+                            if (room.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_Rooms)) RoomCount++;
                         }
                     }
                 }

@@ -144,7 +144,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
                 {
                     if (currentElement.Location != null)
                     {
-                        if (currentElement.Category.Name.Equals("Text Notes"))
+                        if (currentElement.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_TextNotes))
                         {
                             TextNoteCount++;
                         }

@@ -127,7 +127,7 @@ namespace TALNELIA.ExternalCommand.General
                     {
                         if (currentElement.LevelId == ActiveView.GenLevel.Id)
                         {
-                            if (currentElement.Category.Name.Equals("Windows"))
+                            if (currentElement.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_Windows))
                             {
                                 WindowCount++;
                             }

@@ -45,9 +45,10 @@ namespace TALNELIA.WindowsForms
         }
         private void Form_Load(object sender, EventArgs e)
         {
+            Microsoft.Win32.RegistryKey key = null;
             try
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\TALNELIA\\RevitTools\\3.0.0\\ChangeCase", true);
+                key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\TALNELIA\\RevitTools\\3.0.0\\ChangeCase", true);
                 if (key == null)
                 {
                     key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\TALNELIA\\RevitTools\\3.0.0\\ChangeCase");
@@ -136,13 +137,17 @@ namespace TALNELIA.WindowsForms
                         chkShowHelp.Checked = false;
                     }
                 }
-
-                key.Close();
-
             }
             catch (Exception ex)
             {
-                string s = ex.InnerException.Message;
+                string s = (ex.InnerException ?? ex).Message;
+            }
+            finally
+            {
+                if (key != null)
+                {
+                    key.Close();
+                }
             }
         }
 
@@ -190,7 +195,7 @@ namespace TALNELIA.WindowsForms
             }
             catch (Exception ex)
             {
-                string s = ex.InnerException.Message;
+                string s = (ex.InnerException ?? ex).Message;
             }
 
 
@@ -240,7 +245,7 @@ namespace TALNELIA.WindowsForms
             }
             catch (Exception ex)
             {
-                string s = ex.InnerException.Message;
+                string s = (ex.InnerException ?? ex).Message;
             }
             this.Close();
         }
@@ -259,13 +264,15 @@ namespace TALNELIA.WindowsForms
                 key.SetValue("Upper", this.rbToUpper.Checked.ToString());
                 key.SetValue("Lower", this.rbToLower.Checked.ToString());
                 key.SetValue("UpperLower", this.tCase.Checked.ToString());
+                key.SetValue("SentenceCase", this.rbSentenceCase.Checked.ToString());
                 key.SetValue("ShowToolTips", this.chkShowHelp.Checked.ToString());
+                key.SetValue("EnableOverrides", this.chkEnableOverrides.Checked.ToString());
                 key.Close();
 
             }
             catch (Exception ex)
             {
-                string s = ex.InnerException.Message;
+                string s = (ex.InnerException ?? ex).Message;
             }
             this.Close();
         }

@@ -22,6 +22,7 @@ namespace Talnelia.Licensing.Controls {
         }
 
 	    protected override void OnResize(EventArgs e) {
+            base.OnResize(e);
             bannerPanel.Size = Size;
         }
 

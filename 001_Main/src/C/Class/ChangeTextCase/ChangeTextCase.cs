@@ -180,7 +180,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             var newText = oldtext;
             foreach (var rgxItem in CmdTextDialogMgr.WordsAlwaysLower)
             {
-                var rgx = "(^|\\s)" + rgxItem + "($|\\s)";
+                var rgx = "(^|\\s)" + Regex.Escape(rgxItem) + "($|\\s)";
                 var lcrgx = rgxItem.ToLower();
                 newText = Regex.Replace(newText, rgx, "$1" + lcrgx + "$2", RegexOptions.IgnoreCase);
             }
@@ -192,7 +192,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             var newText = oldtext;
             foreach (var item in CmdTextDialogMgr.WordsAlwaysUpper)
             {
-                var rgx = "(^|\\s)" + item + "($|\\s)";
+                var rgx = "(^|\\s)" + Regex.Escape(item) + "($|\\s)";
                 var replacementText = item.ToUpper();
                 newText = Regex.Replace(newText, rgx, "$1" + replacementText + "$2", RegexOptions.IgnoreCase);
             }
@@ -201,7 +201,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
         private static string ChangeToLowerIfAlphaNumeric(string oldtext)
         {
             var newText = oldtext;
-            var x = new Regex(@"^[a-zA-Z0-9][ \S]*$");
+            var x = new Regex(@"(?<!\S)[a-zA-Z]\S*[0-9]\S*");
             var y = new MatchEvaluator(new ChangeTextCase().ReplaceCC);
             newText = x.Replace(newText, y);
             return newText;
@@ -235,9 +235,9 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             var newText = oldtext;
             foreach (var rgxItem in CmdTextDialogMgr.WordsAlwaysCapitalized)
             {
-                var s2 = new Regex(rgxItem, RegexOptions.ExplicitCapture);
+                var s2 = new Regex("^.", RegexOptions.ExplicitCapture);
                 var replacementText = s2.Replace(rgxItem, m2 => m2.Value.ToUpper());
-                var rgx = "(^|\\s)" + rgxItem + "($|\\s)";
+                var rgx = "(^|\\s)" + Regex.Escape(rgxItem) + "($|\\s)";
                 newText = Regex.Replace(newText, rgx, "$1" + replacementText + "$2", RegexOptions.IgnoreCase);
             }
             return newText;

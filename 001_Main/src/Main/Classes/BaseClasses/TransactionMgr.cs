@@ -194,6 +194,7 @@ namespace TALNELIA.Classes.BaseClasses
             catch (Exception ex)
             {
                 string exceptionMessage = ex.InnerException?.Message;
+                throw; // the caller rolls the transaction back and reports the failure
             }
         }
 

@@ -105,10 +105,11 @@ namespace TALNELIA.WindowsForms
             mskdTxtBxStartFrom.TypeValidationCompleted +=
                 new TypeValidationEventHandler(mskdTxtBxStartFrom_TypeValidationCompleted);
 
+            RegistryKey startKey = null;
             try
             {
                 // Open the the Registry folder and create new folder for Start Number if one is not available.
-                RegistryKey startKey = Registry.CurrentUser.OpenSubKey(
+                startKey = Registry.CurrentUser.OpenSubKey(
                     "Software\\TALNELIA\\Tools for Revit\\Room Number Form", true);
 
                 if (startKey == null)
@@ -190,12 +191,17 @@ namespace TALNELIA.WindowsForms
                         cBkxShowToolTips.Checked = false;
                     }
                 }
-
-                startKey.Close();
             }
             catch (Exception genError)
             {
                 string errMsg = (genError.InnerException ?? genError).Message;
+            }
+            finally
+            {
+                if (startKey != null)
+                {
+                    startKey.Close();
+                }
             }
             this.lblExampleOutPut.Text = Demo;  // set the demo
         }

@@ -21,7 +21,7 @@ namespace EmbeddedAssemblies
                 {
                     if (ExactMatch(keyValue, current))
                     {
-                        Assembly cached = loadedAssemblies[current] as Assembly;
+                        Assembly cached = loadedAssemblies[keyValue] as Assembly;
                         if (cached != null)
                         {
                             return cached;
@@ -41,6 +41,7 @@ namespace EmbeddedAssemblies
                     {
                         Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(name);
                         byte[] incoming = StreamHelper.ReadBytes(0x61L, manifestResourceStream);
+                        manifestResourceStream.Close();
                         byte[] symbols = null;
                         try
                         {
@@ -49,7 +50,9 @@ namespace EmbeddedAssemblies
                             {
                                 if (symbolName == resourceName)
                                 {
-                                    symbols = StreamHelper.ReadBytes(0x61L, executingAssembly.GetManifestResourceStream(symbolName));
+                                    Stream symbolStream = executingAssembly.GetManifestResourceStream(symbolName);
+                                    symbols = StreamHelper.ReadBytes(0x61L, symbolStream);
+                                    symbolStream.Close();
                                 }
                             }
                         }
@@ -90,7 +93,7 @@ namespace EmbeddedAssemblies
                             string path = WriteAssembly(incoming, resourceName, assemblyName, StringPool.GetString(47893));
                             if (symbols != null)
                             {
-                                string dllPath = WriteAssembly(incoming, resourceName, assemblyName, StringPool.GetString(47902));
+                                string dllPath = WriteAssembly(symbols, resourceName, assemblyName, StringPool.GetString(47902));
                             }
                             assembly = Assembly.LoadFile(path);
                         }

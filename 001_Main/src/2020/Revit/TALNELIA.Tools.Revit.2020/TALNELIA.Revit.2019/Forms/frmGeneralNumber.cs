@@ -127,9 +127,10 @@ namespace TALNELIA.WindowsForms
             rm = new ResourceManager("TALNELIA.Resource1", typeof(frmGeneralNumber).Assembly);
 
             FilCateCombo();
+            Microsoft.Win32.RegistryKey rKey = null;
             try
             {
-                Microsoft.Win32.RegistryKey rKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\TALNELIA\\GeneralNumber", true);
+                rKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\TALNELIA\\GeneralNumber", true);
 
                 if (rKey == null)
                 {
@@ -243,12 +244,17 @@ namespace TALNELIA.WindowsForms
                         chkBxToolTips.Checked = false;
                     }
                 }
-
-                rKey.Close();
             }
             catch (Exception ex)
             {
                 string m = ex.Message;
+            }
+            finally
+            {
+                if (rKey != null)
+                {
+                    rKey.Close();
+                }
             }
 
             if (cbxCategories.SelectedIndex > 0)
