@@ -121,7 +121,7 @@ namespace TALNELIA.Tests
         {
             return Then(form => { var box = Find<ComboBox>(form, "cbxCategories"); box.SelectedIndex = box.Items.IndexOf(category); },
                 Check("cbByInstance", !byType), Check("cbByType", byType), Check("chkBxRenumberDuplicates"),
-                Fill("mskdTxtBxPrefix", "W", "mskdTxtBxStartFrom", "1", "mskdTxtBxSuffix", ""), Click("btnCancel"));
+                Fill("mskdTxtBxPrefix", "W", "mskdTxtBxStartFrom", "1", "mskdTxtBxSuffix", ""), Click("btnRenumber"));
         }
 
         [Fact]
@@ -157,23 +157,23 @@ namespace TALNELIA.Tests
         {
             SaveWrongType("Software\\TALNELIA\\RevitTools\\3.0.0\\ChangeCase", "Left");
             Assert.Equal(Result.Succeeded, Run("Change Case", "",
-                Then(Check("chkEnableOverrides"), Click("button1")),
+                Then(Check("chkEnableOverrides"), Click("btnOverrides")),
                 Then(Fill("alwaysAddUpperTxtBox", "nasa"), Click("addAlwaysUpper"), Fill("alwaysAddUpperTxtBox", "nasa"), Click("addAlwaysUpper")),
                 form => form.Controls.OfType<Button>().Single().PerformClick(), // "Duplicate word - skipping"
                 Click("saveChanges"),
-                Click("btnHelp")));
+                Click("btnCancel")));
 
             Assert.Equal(Result.Succeeded, Run("Change Case", "40\n",
-                Then(Check("SentenceCase"), Check("chkEnableOverrides"), Click("btnCancel")), Click("btnHelp")));
+                Then(Check("SentenceCase"), Check("chkEnableOverrides"), Click("btnOK")), Click("btnCancel")));
 
             Assert.Equal(new[] { "nasa" }, CmdTextDialogMgr.WordsAlwaysUpper);
             Assert.Equal("The NASA plan. See the detail", Element<TextNote>(40).Text);
 
             // A word removed and saved no longer applies in the same session.
             Assert.Equal(Result.Succeeded, Run("Change Case", "40\n",
-                Then(Check("chkEnableOverrides"), Click("button1")),
+                Then(Check("chkEnableOverrides"), Click("btnOverrides")),
                 Then(form => Find<ListBox>(form, "alwaysUpperHomeList").SelectedIndex = 0, Click("remAlwaysUpper"), Click("saveChanges")),
-                Then(Check("SentenceCase"), Click("btnCancel")), Click("btnHelp")));
+                Then(Check("SentenceCase"), Click("btnOK")), Click("btnCancel")));
             Assert.Equal("The nasa plan. See the detail", Element<TextNote>(40).Text);
         }
 

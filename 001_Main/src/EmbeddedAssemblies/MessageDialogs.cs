@@ -140,7 +140,7 @@ namespace EmbeddedAssemblies
             }
         }
 
-        public static void PromptForNewText(ref string text)
+        public static void ShowViewNotValidDialog(ref string text)
         {
             if (AskCancel(25118, 25177, 25242, TaskDialogCommonButtons.Cancel))
             {
@@ -148,7 +148,7 @@ namespace EmbeddedAssemblies
             }
         }
 
-        public static void PromptForAltText(ref string text)
+        public static void ShowNothingToNumberDialog(ref string text)
         {
             if (AskCancel(25772, 25851, 25952, TaskDialogCommonButtons.Cancel))
             {
@@ -156,7 +156,7 @@ namespace EmbeddedAssemblies
             }
         }
 
-        public static void ConfirmTextOverride(ref string text)
+        public static void ShowNotFloorPlanDialog(ref string text)
         {
             if (AskCancel(26602, 25177, 26697, TaskDialogCommonButtons.Cancel))
             {
@@ -164,7 +164,7 @@ namespace EmbeddedAssemblies
             }
         }
 
-        public static void ShowDetailDialog(string name)
+        public static void ShowNoElementsDialog(string name)
         {
             TaskDialog dialog = new TaskDialog(ProductName + Text(27227) + name);
             dialog.MainIcon = TaskDialogIcon.TaskDialogIconWarning;
@@ -174,27 +174,27 @@ namespace EmbeddedAssemblies
             dialog.Show();
         }
 
-        public static TaskDialog ShowUpdateLinkDialog()
+        public static TaskDialog ShowAssignToRoomsDialog()
         {
             return ShowLinkDialog(27684, 27771, 27894);
         }
 
-        public static TaskDialog ShowOpenLinkDialog()
+        public static TaskDialog ShowDoorNumberHelpDialog()
         {
             return ShowLinkDialog(35405, 35478, 35605);
         }
 
-        public static TaskDialog ShowFormDialog(Form form)
+        public static TaskDialog ShowRoomNumberHelpDialog(Form form)
         {
             return ShowLinkDialog(37571, 37606, 37705);
         }
 
-        public static TaskDialog ShowProcessLinkDialog()
+        public static TaskDialog ShowWebSiteDialog()
         {
             return ShowLinkDialog(39679, 39718, 39821);
         }
 
-        public static TaskDialog ShowLaunchDialog()
+        public static TaskDialog ShowGeneralNumberHelpDialog()
         {
             return ShowLinkDialog(42339, 42416, 42527);
         }

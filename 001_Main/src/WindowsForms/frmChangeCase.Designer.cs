@@ -30,16 +30,16 @@ namespace TALNELIA.WindowsForms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmChangeCase));
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.lblNoCapitalizeNumeric = new System.Windows.Forms.Label();
             this.rbSentenceCase = new System.Windows.Forms.RadioButton();
             this.tCase = new System.Windows.Forms.RadioButton();
             this.rbToLower = new System.Windows.Forms.RadioButton();
             this.rbToUpper = new System.Windows.Forms.RadioButton();
-            this.btnHelp = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnOverrides = new System.Windows.Forms.Button();
             this.chkEnableOverrides = new System.Windows.Forms.CheckBox();
             this.chkShowHelp = new System.Windows.Forms.CheckBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -49,17 +49,17 @@ namespace TALNELIA.WindowsForms
             ((System.ComponentModel.ISupportInitialize)(this.pbLogo)).BeginInit();
             this.SuspendLayout();
             // 
-            // btnCancel
+            // btnOK
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Retry;
-            this.btnCancel.Location = new System.Drawing.Point(113, 260);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(103, 23);
-            this.btnCancel.TabIndex = 0;
-            this.btnCancel.Text = "&OK";
-            this.toolTip1.SetToolTip(this.btnCancel, "Change case of all text notes from selected option above.");
-            this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            this.btnOK.Location = new System.Drawing.Point(113, 260);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(103, 23);
+            this.btnOK.TabIndex = 0;
+            this.btnOK.Text = "&OK";
+            this.toolTip1.SetToolTip(this.btnOK, "Change case of all text notes from selected option above.");
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // groupBox1
             // 
@@ -138,17 +138,17 @@ namespace TALNELIA.WindowsForms
             this.rbToUpper.UseVisualStyleBackColor = true;
             this.rbToUpper.CheckedChanged += new System.EventHandler(this.ToUpper_CheckedChanged);
             // 
-            // btnHelp
+            // btnCancel
             // 
-            this.btnHelp.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnHelp.Location = new System.Drawing.Point(18, 260);
-            this.btnHelp.Name = "btnHelp";
-            this.btnHelp.Size = new System.Drawing.Size(75, 23);
-            this.btnHelp.TabIndex = 2;
-            this.btnHelp.Text = "Cancel";
-            this.toolTip1.SetToolTip(this.btnHelp, "Cancel and close.");
-            this.btnHelp.UseVisualStyleBackColor = true;
-            this.btnHelp.Click += new System.EventHandler(this.lblcancel_Click);
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(18, 260);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 2;
+            this.btnCancel.Text = "Cancel";
+            this.toolTip1.SetToolTip(this.btnCancel, "Cancel and close.");
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // toolTip1
             // 
@@ -158,16 +158,16 @@ namespace TALNELIA.WindowsForms
             this.toolTip1.IsBalloon = true;
             this.toolTip1.ReshowDelay = 100;
             // 
-            // button1
+            // btnOverrides
             // 
-            this.button1.Location = new System.Drawing.Point(104, 24);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(103, 21);
-            this.button1.TabIndex = 5;
-            this.button1.Text = "Overrides";
-            this.toolTip1.SetToolTip(this.button1, ((string)(resources.GetObject("button1.ToolTip"))));
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnOverrides.Location = new System.Drawing.Point(104, 24);
+            this.btnOverrides.Name = "btnOverrides";
+            this.btnOverrides.Size = new System.Drawing.Size(103, 21);
+            this.btnOverrides.TabIndex = 5;
+            this.btnOverrides.Text = "Overrides";
+            this.toolTip1.SetToolTip(this.btnOverrides, ((string)(resources.GetObject("btnOverrides.ToolTip"))));
+            this.btnOverrides.UseVisualStyleBackColor = true;
+            this.btnOverrides.Click += new System.EventHandler(this.btnOverrides_Click);
             // 
             // chkEnableOverrides
             // 
@@ -199,7 +199,7 @@ namespace TALNELIA.WindowsForms
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.chkEnableOverrides);
-            this.groupBox2.Controls.Add(this.button1);
+            this.groupBox2.Controls.Add(this.btnOverrides);
             this.groupBox2.Location = new System.Drawing.Point(9, 168);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(225, 56);
@@ -228,8 +228,8 @@ namespace TALNELIA.WindowsForms
             this.Controls.Add(this.pbLogo);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.chkShowHelp);
-            this.Controls.Add(this.btnHelp);
             this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
             this.Controls.Add(this.groupBox1);
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(259, 335);
@@ -254,18 +254,18 @@ namespace TALNELIA.WindowsForms
 
         #endregion
 
-        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.GroupBox groupBox1;
         
         private System.Windows.Forms.RadioButton rbSentenceCase;
         private System.Windows.Forms.RadioButton tCase;
         private System.Windows.Forms.RadioButton rbToLower;
         private System.Windows.Forms.RadioButton rbToUpper;
-        private System.Windows.Forms.Button btnHelp;
+        private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.CheckBox chkShowHelp;
         private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnOverrides;
         private System.Windows.Forms.CheckBox chkEnableOverrides;
         private System.Windows.Forms.Label lblNoCapitalizeNumeric;
         private System.Windows.Forms.PictureBox pbLogo;

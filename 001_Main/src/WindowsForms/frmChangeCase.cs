@@ -216,7 +216,7 @@ namespace TALNELIA.WindowsForms
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             ToUpper = this.rbToUpper.Checked;
             ToLower = this.rbToLower.Checked;
@@ -249,7 +249,7 @@ namespace TALNELIA.WindowsForms
             }
             this.Close();
         }
-        private void lblcancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             try
             {
@@ -279,7 +279,7 @@ namespace TALNELIA.WindowsForms
 
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOverrides_Click(object sender, EventArgs e)
         {
             using (frmChangeCaseOverrides toShow = new frmChangeCaseOverrides())
             {
@@ -292,12 +292,12 @@ namespace TALNELIA.WindowsForms
         {
             if (chkEnableOverrides.Checked)
             {
-                button1.Enabled = true;
+                btnOverrides.Enabled = true;
                 EnableOverrides = true;
             }
             else
             {
-                button1.Enabled = false;
+                btnOverrides.Enabled = false;
                 EnableOverrides = false;
             }
         }

@@ -645,12 +645,12 @@ namespace TALNELIA.WindowsForms
 
     private void btnHelp_Click(object sender, System.EventArgs e)
     {
-      TaskDialog TD1 = MessageDialogs.ShowOpenLinkDialog();
+      MessageDialogs.ShowDoorNumberHelpDialog();
     }
 
     private void btnAssign_Click(object sender, System.EventArgs e)
     {
-      TaskDialog IPD1 = MessageDialogs.ShowUpdateLinkDialog();
+      MessageDialogs.ShowAssignToRoomsDialog();
     }
 
     private void cmdOK_Click(object sender, System.EventArgs e)//updates all the variables declared and are the end result of the forms properties.

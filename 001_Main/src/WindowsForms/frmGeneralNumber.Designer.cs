@@ -30,7 +30,7 @@ namespace TALNELIA.WindowsForms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmGeneralNumber));
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnRenumber = new System.Windows.Forms.Button();
             this.lblStartNumFrom = new System.Windows.Forms.Label();
             this.grpBxGeneralParameters = new System.Windows.Forms.GroupBox();
             this.lblPreview = new System.Windows.Forms.Label();
@@ -62,20 +62,20 @@ namespace TALNELIA.WindowsForms
             ((System.ComponentModel.ISupportInitialize)(this.picBxBanner)).BeginInit();
             this.SuspendLayout();
             // 
-            // btnCancel
+            // btnRenumber
             // 
-            this.btnCancel.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Retry;
-            this.btnCancel.Enabled = false;
-            this.btnCancel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.btnCancel.Location = new System.Drawing.Point(16, 65);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(184, 23);
-            this.btnCancel.TabIndex = 0;
-            this.btnCancel.Text = "Renumber";
-            this.toolTip2.SetToolTip(this.btnCancel, "Apply the new numbering changes to select Revit elements by category");
-            this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnRename_Click);
+            this.btnRenumber.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+            this.btnRenumber.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            this.btnRenumber.Enabled = false;
+            this.btnRenumber.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.btnRenumber.Location = new System.Drawing.Point(16, 65);
+            this.btnRenumber.Name = "btnRenumber";
+            this.btnRenumber.Size = new System.Drawing.Size(184, 23);
+            this.btnRenumber.TabIndex = 0;
+            this.btnRenumber.Text = "Renumber";
+            this.toolTip2.SetToolTip(this.btnRenumber, "Apply the new numbering changes to select Revit elements by category");
+            this.btnRenumber.UseVisualStyleBackColor = true;
+            this.btnRenumber.Click += new System.EventHandler(this.btnRenumber_Click);
             // 
             // lblStartNumFrom
             // 
@@ -205,7 +205,7 @@ namespace TALNELIA.WindowsForms
             this.btnOK.Text = "OK";
             this.toolTip2.SetToolTip(this.btnOK, "Close this window");
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // chkBxToolTips
             // 
@@ -322,7 +322,7 @@ namespace TALNELIA.WindowsForms
             // 
             this.grpBxResult.Controls.Add(this.lblMethColor);
             this.grpBxResult.Controls.Add(this.lblMethStart);
-            this.grpBxResult.Controls.Add(this.btnCancel);
+            this.grpBxResult.Controls.Add(this.btnRenumber);
             this.grpBxResult.Location = new System.Drawing.Point(15, 314);
             this.grpBxResult.Name = "grpBxResult";
             this.grpBxResult.Size = new System.Drawing.Size(213, 102);
@@ -411,7 +411,7 @@ namespace TALNELIA.WindowsForms
 
         #endregion
 
-        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnRenumber;
         public System.Windows.Forms.Label lblStartNumFrom;
         private System.Windows.Forms.GroupBox grpBxGeneralParameters;
         private System.Windows.Forms.ToolTip toolTip1;

@@ -281,7 +281,7 @@ namespace TALNELIA.WindowsForms
             }
         }
 
-        private void btnRename_Click(object sender, EventArgs e)
+        private void btnRenumber_Click(object sender, EventArgs e)
         {
             StartFrom = mskdTxtBxStartFrom.Text.ToString();
             Prefix = mskdTxtBxPrefix.Text.ToString();
@@ -293,7 +293,7 @@ namespace TALNELIA.WindowsForms
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -335,7 +335,7 @@ namespace TALNELIA.WindowsForms
                 grpBxGeneralParameters.Enabled = true;
                 grpBxNumberingMethod.Enabled = true;
                 grpBxResult.Enabled = true;
-                btnCancel.Enabled = true;
+                btnRenumber.Enabled = true;
                 lblPreview.Enabled = true;
                 
             }
@@ -344,7 +344,7 @@ namespace TALNELIA.WindowsForms
                 grpBxGeneralParameters.Enabled = false;
                 grpBxNumberingMethod.Enabled = false;
                 grpBxResult.Enabled = false;
-                btnCancel.Enabled = false;
+                btnRenumber.Enabled = false;
                 lblPreview.Enabled = false;
                 lblMethColor.Text = "";
                 lblMethStart.Text = "";
@@ -407,7 +407,7 @@ namespace TALNELIA.WindowsForms
 
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            Autodesk.Revit.UI.TaskDialog tD = MessageDialogs.ShowLaunchDialog();
+            MessageDialogs.ShowGeneralNumberHelpDialog();
         }
 
         private void FilCateCombo()
@@ -447,7 +447,7 @@ namespace TALNELIA.WindowsForms
 
         private void websiteLinkClick(object sender, EventArgs e)
         {
-            Autodesk.Revit.UI.TaskDialog tD = MessageDialogs.ShowProcessLinkDialog();
+            MessageDialogs.ShowWebSiteDialog();
         }
     }
 }

@@ -282,7 +282,7 @@ namespace TALNELIA.WindowsForms
 
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            TaskDialog help = MessageDialogs.ShowFormDialog(this);
+            MessageDialogs.ShowRoomNumberHelpDialog(this);
         }
 
         #region Process invalid inputs and write data to registry.

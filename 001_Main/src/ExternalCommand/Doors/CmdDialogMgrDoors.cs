@@ -56,13 +56,13 @@ namespace TALNELIA.ExternalCommand.Doors
 
             if (ActiveView.ViewType.ToString() != "FloorPlan")
             {
-                MessageDialogs.ConfirmTextOverride(ref message);  // Display the "must be in Floor Plan" error message
+                MessageDialogs.ShowNotFloorPlanDialog(ref message);  // Display the "must be in Floor Plan" error message
                 return Result.Cancelled;
             }
 
             if (!ViewContainsDoors())   // If there are no Doors in the view then you cannot run this command.  Let the user know.
             {
-                MessageDialogs.PromptForAltText(ref message);
+                MessageDialogs.ShowNothingToNumberDialog(ref message);
                 return Result.Cancelled;
             }
 

@@ -105,7 +105,7 @@ namespace TALNELIA.ExternalCommand.Doors
 
                 string titlebar2 = "TALNELIA Tools - Number Doors";
 
-                TaskDialog alertDialog = MessageDialogs.ShowProductDialog(titlebar2, message1);
+                MessageDialogs.ShowProductDialog(titlebar2, message1);
                 return Result.Cancelled;
             }
 

@@ -59,7 +59,7 @@ namespace TALNELIA.ExternalCommand.General
 
             if (viewType.ToString() == "ThreeD" || ActiveView.GenLevel == null)
             {
-                MessageDialogs.PromptForNewText(ref message);
+                MessageDialogs.ShowViewNotValidDialog(ref message);
                 return Result.Cancelled;
             }
 

@@ -420,7 +420,7 @@ namespace TALNELIA.ExternalCommand.General
             var result = false;
             if (RevitCategories.ViewContainsElements(commandData, ActiveView, RevitCategories.ReturnCategory()) == false)
             {
-                MessageDialogs.ShowDetailDialog(frmGeneralNumber.CurrentCatString);
+                MessageDialogs.ShowNoElementsDialog(frmGeneralNumber.CurrentCatString);
                 result = false;
             }
             else
@@ -474,7 +474,7 @@ namespace TALNELIA.ExternalCommand.General
                                         Environment.NewLine +
                                         "Re-load TALNELIA Tools and try the command again and don't open the model as read only!";
                 const string title = "Model is in 'Read Only mode'";
-                var dialog = MessageDialogs.ShowProductDialog(title, message1);
+                MessageDialogs.ShowProductDialog(title, message1);
                 return Result.Cancelled;
             }
 

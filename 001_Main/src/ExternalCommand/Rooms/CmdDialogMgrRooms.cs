@@ -83,14 +83,14 @@ namespace TALNELIA.ExternalCommand.Rooms
 
             if (ActiveViewType.ToString() != "FloorPlan")
             {
-                MessageDialogs.ConfirmTextOverride(ref message);  // Display the "must be in Floor Plan" error message
+                MessageDialogs.ShowNotFloorPlanDialog(ref message);  // Display the "must be in Floor Plan" error message
                 return Result.Cancelled;
             }
 
             CheckViewForRoomElements(commandData);   // If there are not Rooms in the view then you cannot run this command.  Let the user know.
             if (!ContainsRoomElements)
             {
-                MessageDialogs.PromptForAltText(ref message);
+                MessageDialogs.ShowNothingToNumberDialog(ref message);
                 return Result.Cancelled;
             }
 

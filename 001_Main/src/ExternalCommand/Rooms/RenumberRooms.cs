@@ -173,7 +173,7 @@ namespace TALNELIA.ExternalCommand.Rooms
 
                 string titlebar2 = "TALNELIA Tools - Number Rooms";
 
-                TaskDialog alertDialog = MessageDialogs.ShowProductDialog(titlebar2, message1);
+                MessageDialogs.ShowProductDialog(titlebar2, message1);
                 return Result.Cancelled;
             }
 
