@@ -1,52 +1,27 @@
 using System;
-
 using Autodesk.Revit.DB;
-
 using Autodesk.Revit.UI.Selection;
 
 namespace EmbeddedAssemblies
 {
-
     internal class CategorySelectionFilter: ISelectionFilter
-
     {
-
         public CategorySelectionFilter()
-
         {
-
-
-
         }
-
-
 
         bool ISelectionFilter.AllowElement(Element element)
-
         {
-
-            if (element.Category != null && element.Category.Id.IntegerValue.Equals(-2000160))
-
+            if (element.Category != null && element.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_Rooms))
             {
-
                 return true;
-
             }
-
             return false;
-
         }
-
-
 
         bool ISelectionFilter.AllowReference(Reference reference, XYZ position)
-
         {
-
             return false;
-
         }
-
     }
-
 }

@@ -42,9 +42,9 @@ namespace TALNELIA.WindowsForms
             this.toolTip = new ToolTip(this.components);
             base.SuspendLayout();
             this.btnAssign.DialogResult = DialogResult.OK;
-            this.btnAssign.Location = new System.Drawing.Point(0x68, 12);
+            this.btnAssign.Location = new System.Drawing.Point(104, 12);
             this.btnAssign.Name = StringPool.GetString(11260);
-            this.btnAssign.Size = new System.Drawing.Size(0x52, 0x17);
+            this.btnAssign.Size = new System.Drawing.Size(82, 23);
             this.btnAssign.TabIndex = 0;
             this.btnAssign.Text = StringPool.GetString(11279);
             this.toolTip.SetToolTip(this.btnAssign, StringPool.GetString(11292));
@@ -53,7 +53,7 @@ namespace TALNELIA.WindowsForms
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(12, 12);
             this.btnCancel.Name = StringPool.GetString(11436);
-            this.btnCancel.Size = new System.Drawing.Size(0x54, 0x17);
+            this.btnCancel.Size = new System.Drawing.Size(84, 23);
             this.btnCancel.TabIndex = 1;
             this.btnCancel.Text = StringPool.GetString(11451);
             this.toolTip.SetToolTip(this.btnCancel, StringPool.GetString(11460));
@@ -62,7 +62,7 @@ namespace TALNELIA.WindowsForms
             this.toolTip.IsBalloon = true;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(0xc6, 0x30);
+            base.ClientSize = new System.Drawing.Size(198, 48);
             base.Controls.Add(this.btnCancel);
             base.Controls.Add(this.btnAssign);
             base.Name = StringPool.GetString(11798);
