@@ -93,7 +93,7 @@ namespace EmbeddedAssemblies
                             string path = WriteAssembly(incoming, resourceName, assemblyName, StringPool.GetString(47893));
                             if (symbols != null)
                             {
-                                string dllPath = WriteAssembly(symbols, resourceName, assemblyName, StringPool.GetString(47902));
+                                WriteAssembly(symbols, resourceName, assemblyName, StringPool.GetString(47902));
                             }
                             assembly = Assembly.LoadFile(path);
                         }

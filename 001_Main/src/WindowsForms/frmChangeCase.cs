@@ -168,7 +168,7 @@ namespace TALNELIA.WindowsForms
 
                 if (key.GetValue("AlphaNumericToLower") != null)
                 {
-                    if (key.GetValue("AlphaNumericToLower").ToString().ToString() == "True")
+                    if (key.GetValue("AlphaNumericToLower").ToString() == "True")
                     {
                         ChangeTextCase.AlphaNumericToLower = true;
                         AlphaNumeric = true;

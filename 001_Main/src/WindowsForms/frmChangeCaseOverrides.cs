@@ -92,7 +92,7 @@ namespace TALNELIA.WindowsForms
       {
         foreach (String word in CmdTextDialogMgr.WordsAlwaysUpper)
         {
-          int index = alwaysUpperHomeList.Items.Add(word);
+          alwaysUpperHomeList.Items.Add(word);
         } // end foreach
       }
 
@@ -100,7 +100,7 @@ namespace TALNELIA.WindowsForms
       {
         foreach (String word in CmdTextDialogMgr.WordsAlwaysCapitalized)
         {
-          int index = alwaysCapHomeList.Items.Add(word);
+          alwaysCapHomeList.Items.Add(word);
         } // end foreach
       }
 
@@ -144,11 +144,11 @@ namespace TALNELIA.WindowsForms
 
       if (!found)
       {
-        int index = alwaysUpperHomeList.Items.Add(testString);
+        alwaysUpperHomeList.Items.Add(testString);
         alwaysUpperHomeList.Sorted = true;
       }
       alwaysAddUpperTxtBox.Text = "";
-      bool setFocus = alwaysAddUpperTxtBox.Focus();
+      alwaysAddUpperTxtBox.Focus();
     }
 
     private void addAlwaysCap_Click(object sender, EventArgs e)
@@ -168,18 +168,18 @@ namespace TALNELIA.WindowsForms
         if (o.ToString() == testString)
         {
           found = true;
-          DialogResult dr = MessageBox.Show("Duplicate word - skipping");
+          MessageBox.Show("Duplicate word - skipping");
           break;
         }
       }
 
       if (!found)
       {
-        int index = alwaysCapHomeList.Items.Add(testString);
+        alwaysCapHomeList.Items.Add(testString);
         alwaysCapHomeList.Sorted = true;
       }
       alwaysCapAddTextbox.Text = "";
-      bool setFocus = alwaysCapAddTextbox.Focus();
+      alwaysCapAddTextbox.Focus();
     }
 
     private void addAlwaysLower_Click(object sender, EventArgs e)
@@ -199,7 +199,7 @@ namespace TALNELIA.WindowsForms
         if (o.ToString() == testString)
         {
           found = true;
-          DialogResult dr = MessageBox.Show("Duplicate word - skipping");
+          MessageBox.Show("Duplicate word - skipping");
           break;
         }
       }
@@ -210,7 +210,7 @@ namespace TALNELIA.WindowsForms
         alwaysLowerHomeList.Sorted = true;
       }
       alwaysLowerAddTextbox.Text = "";
-      bool setFocus = alwaysLowerAddTextbox.Focus();
+      alwaysLowerAddTextbox.Focus();
     }
 
     private void upperList_SelectedIndexChanged(object sender, EventArgs e)
@@ -309,7 +309,7 @@ namespace TALNELIA.WindowsForms
 
       if (!Directory.Exists(directoryPath))
       {
-        DirectoryInfo di = Directory.CreateDirectory(directoryPath);
+        Directory.CreateDirectory(directoryPath);
       }
       // Write to the XML File - create if it doesn't exist
 
@@ -337,7 +337,7 @@ namespace TALNELIA.WindowsForms
       }
       catch (Exception ex)
       {
-        DialogResult dr = MessageBox.Show(ex.ToString());
+        MessageBox.Show(ex.ToString());
       }
 
       Close();

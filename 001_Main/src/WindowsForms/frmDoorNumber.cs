@@ -655,11 +655,11 @@ namespace TALNELIA.WindowsForms
 
     private void cmdOK_Click(object sender, System.EventArgs e)//updates all the variables declared and are the end result of the forms properties.
     {
-      frmDoorNumber.StartFrom = this.mskdTxtBxStartFrom.Text.ToString();
+      frmDoorNumber.StartFrom = this.mskdTxtBxStartFrom.Text;
       frmDoorNumber.Skip13 = this.chkBxSkip13.Checked;
       frmDoorNumber.AssignToRooms = this.chkBxAssignRooms.Checked;
       frmDoorNumber.AssignAllToRooms = this.chkBxAssignAll.Checked;
-      frmDoorNumber.PrefixAssignToRooms = this.mskdTxtBxAssignPrefix.Text.ToString();
+      frmDoorNumber.PrefixAssignToRooms = this.mskdTxtBxAssignPrefix.Text;
       frmDoorNumber.AlphaSubMask = this.rdBtnAlpha.Checked;
       frmDoorNumber.NumericSubMask = this.rdBtnNumeric.Checked;
       frmDoorNumber.Hyphen = this.chkBxHyphen.Checked;
@@ -697,11 +697,11 @@ namespace TALNELIA.WindowsForms
 
     private void cmdCancel_Click(object sender, System.EventArgs e)
     {
-      frmDoorNumber.StartFrom = this.mskdTxtBxStartFrom.Text.ToString();
+      frmDoorNumber.StartFrom = this.mskdTxtBxStartFrom.Text;
       frmDoorNumber.Skip13 = this.chkBxSkip13.Checked;
       frmDoorNumber.AssignToRooms = this.chkBxAssignRooms.Checked;
       frmDoorNumber.AssignAllToRooms = this.chkBxAssignAll.Checked;
-      frmDoorNumber.PrefixAssignToRooms = this.mskdTxtBxAssignPrefix.Text.ToString();
+      frmDoorNumber.PrefixAssignToRooms = this.mskdTxtBxAssignPrefix.Text;
       frmDoorNumber.AlphaSubMask = this.rdBtnAlpha.Checked;
       frmDoorNumber.NumericSubMask = this.rdBtnNumeric.Checked;
       frmDoorNumber.Hyphen = this.chkBxHyphen.Checked;

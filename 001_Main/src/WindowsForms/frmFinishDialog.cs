@@ -24,13 +24,13 @@ namespace TALNELIA.WindowsForms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            TransactionStatus status = transaction.RollBack();
+            transaction.RollBack();
             base.Close();
         }
 
         private void btnAssign_Click(object sender, EventArgs e)
         {
-            TransactionStatus status = transaction.Commit();
+            transaction.Commit();
             base.Close();
         }
 

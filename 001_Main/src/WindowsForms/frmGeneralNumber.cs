@@ -283,9 +283,9 @@ namespace TALNELIA.WindowsForms
 
         private void btnRenumber_Click(object sender, EventArgs e)
         {
-            StartFrom = mskdTxtBxStartFrom.Text.ToString();
-            Prefix = mskdTxtBxPrefix.Text.ToString();
-            Suffix = mskdTxtBxSuffix.Text.ToString();
+            StartFrom = mskdTxtBxStartFrom.Text;
+            Prefix = mskdTxtBxPrefix.Text;
+            Suffix = mskdTxtBxSuffix.Text;
             ByInstance = cbByInstance.Checked;
             ByType = cbByType.Checked;
             RenumberDuplicates = chkBxRenumberDuplicates.Checked;
@@ -412,13 +412,13 @@ namespace TALNELIA.WindowsForms
 
         private void FilCateCombo()
         {
-            int srt = cbxCategories.Items.Add("Select Category Below");
+            cbxCategories.Items.Add("Select Category Below");
 
             foreach (RevitCategories.CategoryEnum cat in Enum.GetValues(typeof(RevitCategories.CategoryEnum)))
             {
                 string catString = GetLocString(cat.ToString());
 
-                int i = cbxCategories.Items.Add(catString);
+                cbxCategories.Items.Add(catString);
                 categories.Add(catString, cat);
             }
         }
@@ -438,7 +438,7 @@ namespace TALNELIA.WindowsForms
             }
             catch (Exception ex)
             {
-                DialogResult dg = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
 
 

@@ -242,9 +242,9 @@ namespace TALNELIA.WindowsForms
         {
             // Set the parameters for all inputs.
             Skip13 = ckBoxSkip13.Checked;
-            StartFrom = mskdTxtBxStartFrom.Text.ToString();
-            Prefix = mskdTxtBxPrefix.Text.ToString();
-            Suffix = mskdTxtBxSuffix.Text.ToString();
+            StartFrom = mskdTxtBxStartFrom.Text;
+            Prefix = mskdTxtBxPrefix.Text;
+            Suffix = mskdTxtBxSuffix.Text;
 
 
             // Registry to write back data
@@ -318,9 +318,9 @@ namespace TALNELIA.WindowsForms
         {
             // Set the parameters for all inputs.
             Skip13 = ckBoxSkip13.Checked;
-            StartFrom = mskdTxtBxStartFrom.Text.ToString();
-            Prefix = mskdTxtBxPrefix.Text.ToString();
-            Suffix = mskdTxtBxSuffix.Text.ToString();
+            StartFrom = mskdTxtBxStartFrom.Text;
+            Prefix = mskdTxtBxPrefix.Text;
+            Suffix = mskdTxtBxSuffix.Text;
 
 
             // Registry to write back data

@@ -117,7 +117,7 @@ namespace TALNELIA.Classes.BaseClasses
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
                 return ActiveTransaction;
             }
         }
@@ -138,7 +138,7 @@ namespace TALNELIA.Classes.BaseClasses
                 TransactionCount = 1;
                 ActiveTransaction = new Transaction(m_doc);
 
-                TransactionStatus status = ActiveTransaction.Start(name);
+                ActiveTransaction.Start(name);
 
             }
             catch (Exception ex)
@@ -146,7 +146,7 @@ namespace TALNELIA.Classes.BaseClasses
                 string exceptionMessage = ex.ToString();
                 string transactionValue = "Transaction Count is: " + TransactionCount.ToString();
 
-                DialogResult result4 = MessageBox.Show("Error during transaction #: " + transactionValue + Environment.NewLine + exceptionMessage);
+                MessageBox.Show("Error during transaction #: " + transactionValue + Environment.NewLine + exceptionMessage);
             }
 
         }
@@ -161,7 +161,7 @@ namespace TALNELIA.Classes.BaseClasses
 
                 using (frmFinishDialog frmFinishDialog = new frmFinishDialog())
                 {
-                    DialogResult result3 = frmFinishDialog.ShowDialog();
+                    frmFinishDialog.ShowDialog();
                 }
             }
             catch (global::Autodesk.Revit.Exceptions.OperationCanceledException)
@@ -183,7 +183,7 @@ namespace TALNELIA.Classes.BaseClasses
                 Transaction transaction = RetrieveTransaction();
                 if (transaction != null)//if there is an open transaction
                 {
-                    TransactionStatus status = transaction.Commit();
+                    transaction.Commit();
                     transaction.Dispose();
                 }
             }

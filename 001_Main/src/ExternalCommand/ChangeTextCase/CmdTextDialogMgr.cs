@@ -101,7 +101,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
                 {
                     if (dres == System.Windows.Forms.DialogResult.Retry)
                     {
-                        Result result = _ChangeTextCase.Execute(commandData, ref message, elements);
+                        _ChangeTextCase.Execute(commandData, ref message, elements);
                     }
 
                     using (frmChangeCase frmChangeCase = new frmChangeCase(commandData))
@@ -203,7 +203,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
                     }
                     catch (Exception exc1)
                     {
-                        DialogResult drres = MessageBox.Show(exc1.ToString());
+                        MessageBox.Show(exc1.ToString());
                     }
                 }
 
@@ -212,7 +212,7 @@ namespace TALNELIA.ExternalCommand.ChangeTextCase
             }
             catch (Exception exc)
             {
-                DialogResult result = MessageBox.Show(exc.ToString());
+                MessageBox.Show(exc.ToString());
             }
         }
 

@@ -77,7 +77,7 @@ namespace TALNELIA.ExternalCommand.Doors
                 {
                     if (dialogResult == DialogResult.Retry)
                     {
-                        var result = renumberDoors.Execute(
+                        renumberDoors.Execute(
                             commandData, ref message, elements);
                     }
 

@@ -93,7 +93,7 @@ namespace TALNELIA.ExternalCommand.Doors
 
             I = 1;
             int startAt;
-            bool num = Int32.TryParse(TALNELIA.WindowsForms.frmDoorNumber.StartFrom, out startAt);
+            Int32.TryParse(TALNELIA.WindowsForms.frmDoorNumber.StartFrom, out startAt);
 
             if (doc.IsModifiable == false && doc.IsReadOnly == false)
             {
@@ -124,7 +124,7 @@ namespace TALNELIA.ExternalCommand.Doors
             }
             catch (System.Exception ex)
             {
-                var txstatus = TransactionMgr.ActiveTransaction.RollBack();
+                TransactionMgr.ActiveTransaction.RollBack();
                 message = ex.Message;
                 return Result.Failed;
             }

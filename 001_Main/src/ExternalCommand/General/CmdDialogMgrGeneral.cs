@@ -77,7 +77,7 @@ namespace TALNELIA.ExternalCommand.General
                 {
                     if (dres == DialogResult.Retry)
                     {
-                        Result result = _CmdRenumberGeneral.Execute(commandData, ref message, elements);
+                        _CmdRenumberGeneral.Execute(commandData, ref message, elements);
                     }
 
                     using (frmGeneralNumber frmWindowNumber = new frmGeneralNumber())

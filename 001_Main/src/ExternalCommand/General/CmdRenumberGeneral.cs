@@ -190,13 +190,13 @@ namespace TALNELIA.ExternalCommand.General
                             GridsDictionary.TryGetValue(newTagString, out var wasFoundGrid);
                             var foundGridId = wasFoundGrid.Id.ToString();
                             wasFoundGrid.Name = foundGridId;
-                            var wasFoundGridRemoved = GridsDictionary.Remove(newTagString);
+                            GridsDictionary.Remove(newTagString);
                             GridsDictionary.Add(wasFoundGrid.Name, wasFoundGrid);
                             GridsDictionary.Remove(strOldName);
                             grid.Name = newTagString;
                             GridsDictionary.Add(grid.Name, grid);
                             GridsDictionary.Remove(strOldName);
-                            var oldIdSetRemoved = GridsDictionary.Remove(foundGridId);
+                            GridsDictionary.Remove(foundGridId);
                             wasFoundGrid.Name = strOldName;
                             GridsDictionary.Add(strOldName, wasFoundGrid);
 
@@ -204,7 +204,7 @@ namespace TALNELIA.ExternalCommand.General
                     if (!GridsDictionary.ContainsKey(newTagString))
                         if (strOldName != newTagString)
                         {
-                            var IsSameGridRemove = GridsDictionary.Remove(strOldName);
+                            GridsDictionary.Remove(strOldName);
                             grid.Name = newTagString;
                             GridsDictionary.Add(grid.Name, grid);
                         }
@@ -497,7 +497,7 @@ namespace TALNELIA.ExternalCommand.General
             }
             catch (Exception ex)
             {
-                var status = TransactionMgr.ActiveTransaction.RollBack();
+                TransactionMgr.ActiveTransaction.RollBack();
                 message = ex.Message;
                 return Result.Failed;
             }

@@ -106,7 +106,7 @@ namespace TALNELIA.ExternalCommand.Rooms
                 {
                     if (dialogResult == DialogResult.Retry)
                     {
-                        var result = renumberRooms.Execute(
+                        renumberRooms.Execute(
                             commandData, ref message, elements);
                     }
 

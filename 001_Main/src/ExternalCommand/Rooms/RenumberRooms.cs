@@ -161,7 +161,7 @@ namespace TALNELIA.ExternalCommand.Rooms
 
             I = 1;
             int startAt;
-            bool num = Int32.TryParse(StartFrom, out startAt);
+            Int32.TryParse(StartFrom, out startAt);
 
             if (doc.IsModifiable == false && doc.IsReadOnly == false)
             {
@@ -192,7 +192,7 @@ namespace TALNELIA.ExternalCommand.Rooms
             }
             catch (System.Exception ex)
             {
-                var txstatus = TransactionMgr.ActiveTransaction.RollBack();
+                TransactionMgr.ActiveTransaction.RollBack();
                 message = ex.Message;
                 return Result.Failed;
             }
