@@ -60,7 +60,7 @@ namespace EmbeddedAssemblies
                         {
                         }
                         Assembly assembly = null;
-                        bool flag = false;
+                        bool loadFailed = false;
                         try
                         {
                             if (symbols == null)
@@ -81,13 +81,13 @@ namespace EmbeddedAssemblies
                         }
                         catch (FileLoadException)
                         {
-                            flag = true;
+                            loadFailed = true;
                         }
                         catch (BadImageFormatException)
                         {
-                            flag = true;
+                            loadFailed = true;
                         }
-                        if (flag)
+                        if (loadFailed)
                         {
                             string assemblyName = ParseName(keyValue);
                             string path = WriteAssembly(incoming, resourceName, assemblyName, StringPool.GetString(47893));
@@ -109,28 +109,28 @@ namespace EmbeddedAssemblies
         {
             try
             {
-                string[] strArray = s1.Split(new char[] { ',' });
-                string[] strArray2 = s2.Split(new char[] { ',' });
-                for (int i = 0; i < strArray.Length; i++)
+                string[] parts = s1.Split(new char[] { ',' });
+                string[] otherParts = s2.Split(new char[] { ',' });
+                for (int i = 0; i < parts.Length; i++)
                 {
-                    strArray[i] = strArray[i].Trim();
+                    parts[i] = parts[i].Trim();
                 }
-                for (int j = 0; j < strArray2.Length; j++)
+                for (int j = 0; j < otherParts.Length; j++)
                 {
-                    strArray2[j] = strArray2[j].Trim();
+                    otherParts[j] = otherParts[j].Trim();
                 }
-                foreach (string str in strArray)
+                foreach (string part in parts)
                 {
-                    bool flag = false;
-                    for (int k = 0; k < strArray2.Length; k++)
+                    bool found = false;
+                    for (int k = 0; k < otherParts.Length; k++)
                     {
-                        if (string.Equals(str, strArray2[k], StringComparison.CurrentCultureIgnoreCase))
+                        if (string.Equals(part, otherParts[k], StringComparison.CurrentCultureIgnoreCase))
                         {
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!found)
                     {
                         return false;
                     }
@@ -151,30 +151,30 @@ namespace EmbeddedAssemblies
             {
                 chars[c] = (char)~chars[c];
             }
-            string[] strArray = new string(chars).Split('`');
-            if ((strArray != null) && (strArray.Length >= 0))
+            string[] entries = new string(chars).Split('`');
+            if ((entries != null) && (entries.Length >= 0))
             {
-                for (int index = 0; index < strArray.Length; index += 2)
+                for (int index = 0; index < entries.Length; index += 2)
                 {
-                    if (strArray[index + 1].StartsWith(StringPool.GetString(47887)))
+                    if (entries[index + 1].StartsWith(StringPool.GetString(47887)))
                     {
                         try
                         {
-                            int separator = strArray[index + 1].IndexOf('~', 1);
-                            int length = int.Parse(strArray[index + 1].Substring(1, separator - 1), CultureInfo.InvariantCulture);
+                            int separator = entries[index + 1].IndexOf('~', 1);
+                            int length = int.Parse(entries[index + 1].Substring(1, separator - 1), CultureInfo.InvariantCulture);
                             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-                            string path = Path.Combine(Path.GetDirectoryName(executingAssembly.Location), strArray[index]);
+                            string path = Path.Combine(Path.GetDirectoryName(executingAssembly.Location), entries[index]);
                             if (!File.Exists(path) || (new FileInfo(path).Length != length))
                             {
                                 foreach (string name in executingAssembly.GetManifestResourceNames())
                                 {
-                                    if (name == strArray[index + 1])
+                                    if (name == entries[index + 1])
                                     {
                                         Stream stream = executingAssembly.GetManifestResourceStream(name);
                                         byte[] buffer = StreamHelper.ReadBytes(0x61L, stream);
-                                        using (FileStream stream2 = new FileStream(path, FileMode.Create, FileAccess.Write))
+                                        using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write))
                                         {
-                                            stream2.Write(buffer, 0, buffer.Length);
+                                            fileStream.Write(buffer, 0, buffer.Length);
                                         }
                                         stream.Close();
                                     }
@@ -187,7 +187,7 @@ namespace EmbeddedAssemblies
                     }
                     else
                     {
-                        assemblyResources[strArray[index]] = strArray[index + 1];
+                        assemblyResources[entries[index]] = entries[index + 1];
                     }
                 }
             }

@@ -116,8 +116,7 @@ namespace TALNELIA.WindowsForms
 
         public static CurrentCommand CallingCommand
         {
-            get => 
-                callingCommand;
+            get => callingCommand;
             set
             {
                 callingCommand = value;
@@ -126,8 +125,7 @@ namespace TALNELIA.WindowsForms
 
         private static Transaction CurrentTransaction
         {
-            get => 
-                transaction;
+            get => transaction;
             set
             {
                 transaction = value;
