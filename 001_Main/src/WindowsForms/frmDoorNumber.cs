@@ -67,8 +67,8 @@ namespace TALNELIA.WindowsForms
     public frmDoorNumber(ExternalCommandData commandData)
     {
       InitializeComponent();
-      this.mskdTxtBxAssignPrefix.TextChanged += new System.EventHandler(this.mskdTxtBxPrefix_OnTextChanged);
-      this.mskdTxtBxPrefix.TextChanged += new System.EventHandler(this.mskdTxtBxPrefix1_OnTextChanged);
+      this.mskdTxtBxAssignPrefix.TextChanged += new System.EventHandler(this.mskdTxtBxAssignPrefix_OnTextChanged);
+      this.mskdTxtBxPrefix.TextChanged += new System.EventHandler(this.mskdTxtBxPrefix_OnTextChanged);
       this.mskdTxtBxStartFrom.TextChanged += new System.EventHandler(this.mskdTxtBxStartFrom_OnTextChanged);
       this.mskdTxtBxSuffix.TextChanged += new System.EventHandler(this.mskdTxtBxSuffix_OnTextChanged);
     }
@@ -464,13 +464,13 @@ namespace TALNELIA.WindowsForms
       lblSampleNumber.Text = frmDoorNumber.SampleNumberAssignToRooms;//another update to the sample number to be displayed
     }
 
-    public void mskdTxtBxPrefix_OnTextChanged(object sender, System.EventArgs e)
+    public void mskdTxtBxAssignPrefix_OnTextChanged(object sender, System.EventArgs e)
     {
       this.UpdatePrefixAssignToRooms();
       this.lblSampleNumber.Text = frmDoorNumber.SampleNumberAssignToRooms;
     }
 
-    public void mskdTxtBxPrefix1_OnTextChanged(object sender, System.EventArgs e)
+    public void mskdTxtBxPrefix_OnTextChanged(object sender, System.EventArgs e)
     {
       this.UpdatePrefix();
       this.label7.Text = frmDoorNumber.PreviewNumber;
